@@ -12,7 +12,6 @@ public class OnTouchDown : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 				if (Physics.Raycast(ray, out hit)) {
 
-					string tag = hit.transform.gameObject.name;
 					// The name of the hit object is saved as the chosen car.
 					PlayerPrefs.SetString ("ChosenCar",hit.transform.gameObject.name);
 
