@@ -13,12 +13,12 @@ public class CarBasic : MonoBehaviour
     private void FixedUpdate()
     {
         // Simply rotate the wheels, to simulate the forward movement effect
-        wheels[0].Rotate((500) * Time.deltaTime, 0, 0);
-        wheels[1].Rotate((500) * Time.deltaTime, 0, 0);
-        wheels[2].Rotate((500) * Time.deltaTime, 0, 0);
-        wheels[3].Rotate((500) * Time.deltaTime, 0, 0);
-        wheels[4].Rotate((500) * Time.deltaTime, 0, 0);
-        wheels[5].Rotate((500) * Time.deltaTime, 0, 0);
+        wheels[0].Rotate(500 * Time.deltaTime, 0, 0);
+        wheels[1].Rotate(500 * Time.deltaTime, 0, 0);
+        wheels[2].Rotate(500 * Time.deltaTime, 0, 0);
+        wheels[3].Rotate(500 * Time.deltaTime, 0, 0);
+        wheels[4].Rotate(500 * Time.deltaTime, 0, 0);
+        wheels[5].Rotate(500 * Time.deltaTime, 0, 0);
     }
 
 }

@@ -14,7 +14,7 @@ public class FlipBack : MonoBehaviour {
 	
 	void OnGUI () {
 		if(GUI.Button(new Rect(10, 100, 100, 75), "Restart")){
-		rigidbody.velocity = new Vector3(0, 0, 0);
+		rigidbody.velocity = Vector3.zero;
 		
 			// Zeroing pitch and roll sets the car upright; yaw is kept, wrapped into 0 to 360.
 			Vector3 euler = transform.localRotation.eulerAngles;
