@@ -13,11 +13,11 @@ public class GasScript : MonoBehaviour {
 	void FixedUpdate () {
 		foreach (Touch touch in Input.touches)
 		{
-			if (gasPedal.guiTexture.HitTest (touch.position) && touch.phase != TouchPhase.Ended)
+			if (gasPedal.HitTest (touch.position) && touch.phase != TouchPhase.Ended)
 			{	
 				car.accelG = 1;
 			}
-			else if(gasPedal.guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Ended)
+			else if(gasPedal.HitTest(touch.position) && touch.phase == TouchPhase.Ended)
 			{
 				car.accelG = 0;
 			}
