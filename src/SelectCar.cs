@@ -5,13 +5,13 @@ public class SelectCar : MonoBehaviour {
 	public GameObject[] carList = new GameObject[4];
 	public GameObject activeCar;
 	int counter = 0;
-	bool scene = false;
+	bool menuScene = false;
 		// Use this for initialization
 	void Start () {
 		// The menu scene shows and cycles cars; any other scene spawns the saved one.
 		if(Application.loadedLevelName == "MenuScene")
 		{
-			scene = true;
+			menuScene = true;
 			ChangeCar();
 		}
 		
@@ -28,7 +28,7 @@ public class SelectCar : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		if(scene)
+		if(menuScene)
 		{
 			// Screen.width - (Screen.width - 10) is just 10, so the buttons sit at fixed pixels.
 			if(GUI.Button(new Rect(Screen.width - (Screen.width -10), Screen.height - (Screen.height -100), 100, 75), "Araç Değiştir")){
